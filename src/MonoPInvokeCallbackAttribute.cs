@@ -1,0 +1,11 @@
+using System;
+
+/// <summary>
+/// Marks static methods that native code calls back. The type argument is not stored.
+/// </summary>
+public sealed class MonoPInvokeCallbackAttribute : Attribute
+{
+    public MonoPInvokeCallbackAttribute(Type type)
+    {
+    }
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+using UnityEngine.UI;
+/// <summary>
+/// Empty behaviour with no effect on the game.
+/// </summary>
+public class NewBehaviourScript : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+}
