@@ -56,6 +56,7 @@ public class ButtonSciptr : MonoBehaviour
        _head._particalesystem.Stop();
        _head._particalesystem.gameObject.SetActive(false);
        _head.numOfball=0;
+       _head.score=0;
        // Clearing firstgameOver lets Head raise game over again once the chain is empty.
        _head.firstgameOver=false;
        _head.addingBalls(4);

@@ -104,7 +104,7 @@ public class Manger : MonoBehaviour
                 _canveses[3].enabled=false;
                 _canveses[4].enabled=false;
                 // A rewarded video is preferred; the full-screen ad is the fallback.
-                if(GameObject.Find("Admanger").GetComponent<Admanger>().reward.IsLoaded())
+                if(GameObject.Find("Admanger").GetComponent<Admanger>().reward != null && GameObject.Find("Admanger").GetComponent<Admanger>().reward.IsLoaded())
                 {
                    GameObject.Find("Admanger").GetComponent<Admanger>().showVidoAds();
                 }
