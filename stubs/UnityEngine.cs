@@ -105,7 +105,7 @@ namespace UnityEngine
             copy.transform.position = source.transform.position;
             foreach (var component in source.components.Where(c => !(c is Transform)))
             {
-                copy.Add(component.CopyFor(copy));
+                copy.Add(component.Copy());
             }
             return copy;
         }
@@ -183,7 +183,7 @@ namespace UnityEngine
             return gameObject.GetComponent<T>();
         }
 
-        internal Component CopyFor(GameObject owner)
+        internal Component Copy()
         {
             var copy = (Component)MemberwiseClone();
             if (copy is MonoBehaviour behaviour) behaviour.started = false;
