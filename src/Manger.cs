@@ -103,21 +103,19 @@ public class Manger : MonoBehaviour
                 _canveses[2].enabled=true;
                 _canveses[3].enabled=false;
                 _canveses[4].enabled=false;
-                // A rewarded video is preferred; the full-screen ad is the fallback.
-                if(GameObject.Find("Admanger").GetComponent<Admanger>().reward != null && GameObject.Find("Admanger").GetComponent<Admanger>().reward.IsLoaded())
-                {
-                   GameObject.Find("Admanger").GetComponent<Admanger>().showVidoAds();
-                }
-                else
-                {
-                   GameObject.Find("Admanger").GetComponent<Admanger>().showfullads();
-                }
-               
-                // Saving_data makes these writes happen once per game even though this block runs
-                // every frame.
+                // Saving_data makes the ad and these writes happen once per game even though this
+                // block runs every frame.
                 if(!saving_data)
                 {
-                   
+                    // A rewarded video is preferred; the full-screen ad is the fallback.
+                    if(GameObject.Find("Admanger").GetComponent<Admanger>().reward != null && GameObject.Find("Admanger").GetComponent<Admanger>().reward.IsLoaded())
+                    {
+                       GameObject.Find("Admanger").GetComponent<Admanger>().showVidoAds();
+                    }
+                    else
+                    {
+                       GameObject.Find("Admanger").GetComponent<Admanger>().showfullads();
+                    }
                     PlayerPrefs.SetInt("shiled",Shiled_i_have);
                     // Each finished game adds one to the count spent on unlocking faces.
                     PlayerPrefs.SetInt("gamecount",PlayerPrefs.GetInt("gamecount")+1);

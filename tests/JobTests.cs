@@ -180,9 +180,8 @@ public class JobTests : IDisposable
         PlayerPrefs.SetString("ads", "able");
         Program.Launch();
         PlayAndLose();
-        var shown = output.ToString();
-        Assert.Contains("ad: video inspector-video shown", shown);
-        Assert.True(shown.IndexOf("ad: video") < shown.IndexOf("ad: interstitial inspector-full shown"));
+        Assert.Contains("ad: video inspector-video shown", output.ToString());
+        Assert.DoesNotContain("ad: interstitial", output.ToString());
     }
 
     [Fact]
