@@ -27,7 +27,7 @@ public class Admanger : MonoBehaviour
     /// Read in Start from the settings keys "banner", "full" and "videoads". Used only when "ads"
     /// is "unable".
     /// </summary>
-    string hivbanner, hiv_interstitial, hiv_videoads;
+    string saved_banner, saved_interstitial, saved_videoads;
     public RewardBasedVideoAd reward;
     
      [SerializeField]
@@ -52,7 +52,7 @@ public class Admanger : MonoBehaviour
                 reward = RewardBasedVideoAd.Instance;
               
                      
-                reward.LoadAd(new AdRequest.Builder().Build(), hiv_videoads);
+                reward.LoadAd(new AdRequest.Builder().Build(), saved_videoads);
             }
            
         }
@@ -68,9 +68,9 @@ public class Admanger : MonoBehaviour
         else
         {
             // These must be read before the loads below, because the "unable" branches use them.
-            hivbanner = PlayerPrefs.GetString("banner");
-            hiv_interstitial = PlayerPrefs.GetString("full");
-            hiv_videoads = PlayerPrefs.GetString("videoads");
+            saved_banner = PlayerPrefs.GetString("banner");
+            saved_interstitial = PlayerPrefs.GetString("full");
+            saved_videoads = PlayerPrefs.GetString("videoads");
             BannerAds();
             fullloadads();
             VideoAddloading();
@@ -120,7 +120,7 @@ public class Admanger : MonoBehaviour
             }
             else if (PlayerPrefs.GetString("ads") == "unable")
             {
-                this._Interstitialad = new InterstitialAd(hiv_interstitial);
+                this._Interstitialad = new InterstitialAd(saved_interstitial);
             }
             else
             {
@@ -129,14 +129,14 @@ public class Admanger : MonoBehaviour
 
 
             // Devices listed here get test ads instead of live ones.
-            AdRequest s = new AdRequest.Builder()
+            AdRequest request = new AdRequest.Builder()
             .AddTestDevice("b8aeac78ebed1006079ae3c00e9fb210")
             .AddTestDevice("5D4AE338266845509D814B96EBA86AEC")
             .AddTestDevice("202387193a051385b5fc160148b7d62c")
             .AddTestDevice("290ea03ea85580f1196d0856932caf8c")
             .Build();
 
-            this._Interstitialad.LoadAd(s);
+            this._Interstitialad.LoadAd(request);
         }
     }
 
@@ -155,7 +155,7 @@ public class Admanger : MonoBehaviour
             }
             else if (PlayerPrefs.GetString("ads") == "unable")
             {
-                this._bannerView = new BannerView(hivbanner, AdSize.Banner, AdPosition.Bottom);
+                this._bannerView = new BannerView(saved_banner, AdSize.Banner, AdPosition.Bottom);
             }
             else
             {
@@ -163,14 +163,14 @@ public class Admanger : MonoBehaviour
             }
 
 
-            AdRequest s = new AdRequest.Builder()
+            AdRequest request = new AdRequest.Builder()
                .AddTestDevice("b8aeac78ebed1006079ae3c00e9fb210")
             .AddTestDevice("5D4AE338266845509D814B96EBA86AEC")
             .AddTestDevice("202387193a051385b5fc160148b7d62c")
             .AddTestDevice("290ea03ea85580f1196d0856932caf8c")
             .Build();
 
-            this._bannerView.LoadAd(s);
+            this._bannerView.LoadAd(request);
             this._bannerView.Show();
         }
     }
