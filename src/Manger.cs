@@ -15,13 +15,13 @@ public class Manger : MonoBehaviour
     public int States;
     public int min;
     public int max;
-    float timer_of_reusme;
+    float timer_of_resume;
     [SerializeField] Canvas[] _canveses;
     public Text Readtimer;
     private int Timer;
     [SerializeField]float speedTimer;
     [SerializeField]GameObject[] _Button;
-    float gametimer;
+    float gameOverTimer;
     public int _face;
 
     public bool firstboolforchangeface;
@@ -29,7 +29,7 @@ public class Manger : MonoBehaviour
     {
         _canveses[1].enabled=false;
         States=-1;
-        timer_of_reusme=4;
+        timer_of_resume=4;
         _face=PlayerPrefs.GetInt("facenum");
         
     }
@@ -55,7 +55,7 @@ public class Manger : MonoBehaviour
             _Button[1].SetActive(false);
         }
         Shiled_text.text=PlayerPrefs.GetInt("shiled").ToString();
-        Timer=(int)timer_of_reusme;
+        Timer=(int)timer_of_resume;
         Readtimer.text=Timer.ToString();
         if(States==-1)
         {
@@ -81,22 +81,22 @@ public class Manger : MonoBehaviour
             // shown number would drop below 1, so the player sees 3, 2, 1.
             if(_canveses[1].enabled)
             {
-                timer_of_reusme-=Time.deltaTime;
-                if(timer_of_reusme<1)
+                timer_of_resume-=Time.deltaTime;
+                if(timer_of_resume<1)
                 {
                     _canveses[1].enabled=false;
                     stop_or_play=true;
                     Readtimer.enabled=false;
-                    timer_of_reusme=4;
+                    timer_of_resume=4;
                 }
             }
         }
         if(States==2)
         {
             stop_or_play=false;
-            gametimer+=Time.deltaTime;
+            gameOverTimer+=Time.deltaTime;
             // Half a second passes before the game-over screen so the end is visible.
-            if(gametimer>.5)
+            if(gameOverTimer>.5)
             {   
                 _canveses[0].enabled=false;
                 _canveses[1].enabled=false;
