@@ -99,16 +99,15 @@ public class Head : MonoBehaviour
         if (Input.touchCount>0)
         {
             Touch touch = Input.GetTouch(0);
-            int id =touch.fingerId;
             // Touches on UI elements are ignored so buttons do not also move the head.
-            if(EventSystem.current.IsPointerOverGameObject(id))
+            if(EventSystem.current.IsPointerOverGameObject(touch.fingerId))
             {
                 return;
             }
             if(touch.phase== TouchPhase.Stationary || touch.phase==TouchPhase.Moved)
             {
                 
-                Vector2 touchPosition=Camera.main.ScreenToWorldPoint(new Vector2(touch.position.x,touch.position.y));
+                Vector2 touchPosition=Camera.main.ScreenToWorldPoint(touch.position);
                 Vector3 headPos =  new Vector3(touchPosition.x, -2,this.transform.position.z);
                 // A Lerp factor of 2 is clamped to 1, so the head jumps straight to the finger's x
                 // at a fixed y of -2.
@@ -127,20 +126,20 @@ public class Head : MonoBehaviour
     {
         for(int i=0;i<numberofBalls;i++)
         {
-            GameObject _instanttiate = Instantiate(ballperfabe) as GameObject;
+            GameObject newBall = Instantiate(ballperfabe);
             if(numOfball==0)
             {
-                _instanttiate.GetComponent<cuircal>().Head=this.gameObject.transform;
-                listofballs.Add(_instanttiate);
+                newBall.GetComponent<cuircal>().Head=this.gameObject.transform;
+                listofballs.Add(newBall);
                 numOfball ++;
-                _instanttiate.gameObject.name=numOfball.ToString();
+                newBall.name=numOfball.ToString();
             }
             else
             {
-                _instanttiate.GetComponent<cuircal>().Head=listofballs[numOfball-1].transform;
-                listofballs.Add(_instanttiate);
+                newBall.GetComponent<cuircal>().Head=listofballs[numOfball-1].transform;
+                listofballs.Add(newBall);
                 numOfball ++;
-                _instanttiate.gameObject.name=numOfball.ToString();
+                newBall.name=numOfball.ToString();
             }
         }
     }

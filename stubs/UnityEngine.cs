@@ -97,17 +97,17 @@ namespace UnityEngine
             if (obj is GameObject gameObject) Engine.Destroy(gameObject);
         }
 
-        /// <summary>Copies an object with copies of its components into the scene.</summary>
-        public static Object Instantiate(Object original)
+        /// <summary>Copies a game object with copies of its components into the scene.</summary>
+        public static T Instantiate<T>(T original) where T : Object
         {
-            var source = (GameObject)original;
+            var source = original as GameObject;
             var copy = new GameObject(source.name + "(Clone)") { tag = source.tag };
             copy.transform.position = source.transform.position;
             foreach (var component in source.components.Where(c => !(c is Transform)))
             {
                 copy.Add(component.Copy());
             }
-            return copy;
+            return copy as T;
         }
     }
 
