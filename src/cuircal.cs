@@ -6,13 +6,10 @@ using UnityEngine;
 public class cuircal : MonoBehaviour
 {
     public Transform Head;
-    [SerializeField]float ypos;
 
     void Update()
     {
         // Sits 0.5 units below what it follows each frame, keeping its x.
-        ypos=Head.position.y;
-        ypos=ypos-0.5f;
-        this.gameObject.transform.position=new Vector2 (Head.position.x,ypos);
+        transform.position=new Vector2(Head.position.x,Head.position.y-0.5f);
     }
 }
