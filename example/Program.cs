@@ -40,7 +40,7 @@ public static class Program
                 case null:
                     return;
                 case "wait" when words.Length == 2:
-                    for (var frames = Math.Round(Number(words[1]) * 60); frames > 0; frames--) Engine.Frame(FrameLength);
+                    for (var frames = Math.Round(Number(words[1]) / FrameLength); frames > 0; frames--) Engine.Frame(FrameLength);
                     return;
                 case "touch" when words.Length == 3:
                     Input.touches = new[] { new Touch { phase = TouchPhase.Moved,
