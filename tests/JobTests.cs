@@ -9,7 +9,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// The jobs of ../shared/JOBS.md, each run as the start runs it: the scene built and its first frame
+/// The game's jobs, each run as the start runs it: the scene built and its first frame
 /// run, then the start's commands, on saved settings that each test begins without.
 /// </summary>
 public class JobTests : IDisposable
